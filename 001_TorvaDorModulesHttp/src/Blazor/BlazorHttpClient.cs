@@ -1,0 +1,12 @@
+using System.Net.Http;
+
+namespace TorvaDor.Modules.Http.Blazor
+{
+    /// <summary>
+    /// Type registered as the typed client in AddBlazorHttpClient.
+    /// </summary>
+    public class BlazorHttpClient
+    {
+        public HttpClient HttpClient { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TorvaDor.Core.Domain.Models.Email
+{
+    /// <summary>
+    /// Carries only a flag, so callers get no failure reason.
+    /// </summary>
+    public class SendContactEmailResponse
+    {
+        public bool Success { get; set; }
+    }
+}
