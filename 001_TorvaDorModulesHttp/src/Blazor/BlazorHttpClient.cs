@@ -7,6 +7,11 @@ namespace TorvaDor.Modules.Http.Blazor
     /// </summary>
     public class BlazorHttpClient
     {
+        public BlazorHttpClient(HttpClient httpClient)
+        {
+            this.HttpClient = httpClient;
+        }
+
         public HttpClient HttpClient { get; set; }
     }
 }
